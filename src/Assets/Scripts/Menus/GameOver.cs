@@ -136,7 +136,7 @@ public class GameOver : MonoBehaviour {
 		int sss = PlayerPrefs.GetInt ("Stars");
 		for (int i = 0; i < sss; i++) {
 			stars.texture = starsT [i];
-			int soundImageInt = PlayerPrefs.GetInt("soundImage");
+			int soundImageInt = PlayerPrefs.GetInt("soundImage1");
 			if (soundImageInt != 1) {
 				GameObject forsound = GameObject.Find("forSound");
 				BGSound Bgsound = forsound.GetComponent<BGSound>();

@@ -173,7 +173,7 @@ public class Hook : MonoBehaviour{
 				_PlayArea.MissionText.text = "Now Move the Junk Car to the Left and Click on Drop Button to drop it on Truck !";
 				_BodyRotation.Drop.enabled = true;
 				Time.timeScale = 0.0f;
-			}else if(PlayerPrefs.GetInt("ParkingPlace") == 12 || PlayerPrefs.GetInt("ParkingPlace") == 32){
+			}else if(PlayerPrefs.GetInt("ParkingPlace") == 12 || PlayerPrefs.GetInt("ParkingPlace") == 20 || PlayerPrefs.GetInt("ParkingPlace") == 32 || PlayerPrefs.GetInt("ParkingPlace") == 40){
 				//Rigidbody IsKixnematic False
 				transform.root.GetComponent<Rigidbody>().isKinematic = false;
 				//Rotation

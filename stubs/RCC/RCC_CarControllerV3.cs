@@ -1,0 +1,17 @@
+// Stand-in for the Realistic Car Controller asset's vehicle controller: only the members that the game's
+// scripts use. No vehicle physics or input: it keeps the gear, the steer angles and whether the engine runs.
+using UnityEngine;
+
+public class RCC_CarControllerV3 : MonoBehaviour {
+
+	public bool NGear;
+	public float steerAngle = 40f;
+	public float highspeedsteerAngle = 15f;
+	// The engine runs when the vehicle is created, as the asset's default is.
+	public bool engineRunning = true;
+
+	public void KillOrStartEngine(){
+		engineRunning = !engineRunning;
+		print ("RCC: " + name + " engine " + (engineRunning ? "started" : "stopped"));
+	}
+}
