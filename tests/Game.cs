@@ -31,9 +31,9 @@ public abstract class Game
 
 	protected static GameObject Truck(int index) { return Area.UserTruck[index]; }
 
-	protected static GameObject Named(string name)
+	protected static GameObject Named(GameObject within, string name)
 	{
-		return Engine.Objects.SelectMany(o => o.transform.GetComponentsInChildren<Transform>()).First(t => t.name == name).gameObject;
+		return within.transform.GetComponentsInChildren<Transform>().First(t => t.name == name).gameObject;
 	}
 
 	// Through the menu and the loading screen to level select.
