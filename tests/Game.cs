@@ -8,7 +8,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public abstract class Game
+public abstract class Game : IDisposable
 {
 	private readonly StringWriter output = new StringWriter();
 
@@ -19,6 +19,9 @@ public abstract class Game
 	}
 
 	protected string Printed { get { return output.ToString(); } }
+
+	// A script that threw is logged, as Unity does; here it fails the test.
+	public void Dispose() { Assert.DoesNotContain("Exception: ", Printed); }
 
 	protected static void Run(params string[] lines)
 	{
@@ -45,6 +48,13 @@ public abstract class Game
 		ToLevelSelect();
 		PlayerPrefs.SetInt("unlockLevel", level);
 		Run("click MainCamera Level" + level, "click MainCamera CloseMission");
+	}
+
+	// From a level in the play area, straight to another one (as restart does), its mission alert closed.
+	protected static void Replay(int level)
+	{
+		PlayerPrefs.SetInt("ParkingPlace", level);
+		Run("click MainCamera restart", "wait 0.02", "click MainCamera CloseMission");
 	}
 
 	protected static void CheckPoints(string vehicle, int count)
