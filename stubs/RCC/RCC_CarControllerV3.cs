@@ -5,7 +5,11 @@ using UnityEngine;
 public class RCC_CarControllerV3 : MonoBehaviour {
 
 	public bool NGear;
-	public float steerAngle = 40f;
+	private float steer = 40f;
+	public float steerAngle {
+		get { return steer; }
+		set { steer = value; print ("RCC: " + name + " steer angle " + value); }
+	}
 	public float highspeedsteerAngle = 15f;
 	// The engine runs when the vehicle is created, as the asset's default is.
 	public bool engineRunning = true;
