@@ -88,13 +88,8 @@ namespace UnityEngine
 
 		private static void Load()
 		{
-			string name = Scenes.Keys.FirstOrDefault(k => string.Equals(k, pending.scene, StringComparison.OrdinalIgnoreCase));
+			string name = Scenes.Keys.First(k => string.Equals(k, pending.scene, StringComparison.OrdinalIgnoreCase));
 			pending = null;
-			if (name == null)
-			{
-				Debug.Log("Scene couldn't be loaded: it is not registered");
-				return;
-			}
 			foreach (GameObject go in objects.ToList()) if (!go.transform.root.gameObject.kept) Remove(go);
 			routines.RemoveAll(r => r.owner.removed);
 			Scene = name;
