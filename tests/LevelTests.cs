@@ -28,7 +28,7 @@ public class LevelTests : Game
 			case 6: case 26: return "TruckCar2";
 			case 5: case 25: case 18: case 38: return "CraneCar2";
 			case 8: case 28: case 15: case 35: return "CraneCar3";
-			case 11: return "ForkLiftCar3";
+			case 11: case 31: return "ForkLiftCar3";
 			default: return "";
 		}
 	}
@@ -240,9 +240,9 @@ public class LevelTests : Game
 		Play(3);
 		RCC_CarControllerV3 controller = Truck(1).GetComponent<RCC_CarControllerV3>();
 		Run("wait 0.96");
-		Assert.True(controller.engineRunning);
-		Run("wait 0.06");
 		Assert.False(controller.engineRunning);
+		Run("wait 0.06");
+		Assert.True(controller.engineRunning);
 		WheelCollider collider = Named(Truck(1), "ColliderFL").GetComponent<WheelCollider>();
 		collider.steerAngle = 20;
 		collider.rpm = 10;

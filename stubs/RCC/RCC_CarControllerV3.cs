@@ -11,8 +11,8 @@ public class RCC_CarControllerV3 : MonoBehaviour {
 		set { steer = value; print ("RCC: " + name + " steer angle " + value); }
 	}
 	public float highspeedsteerAngle = 15f;
-	// The engine runs when the vehicle is created, as the asset's default is.
-	public bool engineRunning = true;
+	// Off until the game starts it: CarDriver.StartVehical calls KillOrStartEngine once to start the vehicle.
+	public bool engineRunning;
 
 	public void KillOrStartEngine(){
 		engineRunning = !engineRunning;

@@ -534,7 +534,7 @@ public class playarea : MonoBehaviour {
     IEnumerator LevelCar()
     {
         yield return new WaitForSeconds(0.1f);
-        if (PlayerPrefs.GetInt("ParkingPlace") == 11)
+        if (PlayerPrefs.GetInt("ParkingPlace") == 11 || PlayerPrefs.GetInt("ParkingPlace") == 31)
         {
             UserTruck[PlayerPrefs.GetInt("UserTruck")].GetComponentInChildren<Hook>().JunkCars[2].SetActive(true);
         }
