@@ -120,6 +120,8 @@ public class MenuTests : Game
 		Run("wait 0.1", "click Splash play", "wait 0.02", "click Add showBT", "click Add HideBT");
 		Assert.Contains("ads: banner Top shown", Printed);
 		Assert.Contains("ads: banner Top hidden", Printed);
+		Run("click Add showBT");
+		Assert.Contains("ads: banner Top destroyed", Printed);
 		Run("click Add showI");
 		string shown = Printed.Substring(Printed.LastIndexOf("ads: interstitial shown"));
 		Assert.Contains("HandleInterstitialOpened event received", shown);

@@ -146,6 +146,9 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 		string adUnitId = "unexpected_platform";
 		#endif
 
+		if (bannerViewTop != null) {
+			bannerViewTop.Destroy ();
+		}
 		// Create a smart banner at the top of the screen.
 		bannerViewTop = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Top);
 		// Register for ad events.

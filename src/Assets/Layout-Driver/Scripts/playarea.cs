@@ -713,7 +713,7 @@ public class playarea : MonoBehaviour {
     {
         ClickSound();
         int i = PlayerPrefs.GetInt("ParkingPlace");
-        if (i < 40) {
+        if (GetComponent<GameOver>().pp < 40) {
             i--;
             PlayerPrefs.SetInt ("ParkingPlace", i);
             Application.LoadLevel ("PlayArea");
@@ -1327,5 +1327,10 @@ public class playarea : MonoBehaviour {
     {
         ClickSound();
         Application.LoadLevel("Splash");
+		GameObject son = GameObject.Find ("forSound");
+		if (son) {
+			Destroy(gameObject.GetComponent<AudioListener>());
+			son.AddComponent<AudioListener>();
+		}
     }
 }

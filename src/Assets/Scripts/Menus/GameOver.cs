@@ -17,7 +17,7 @@ public class GameOver : MonoBehaviour {
 	private int starscore;
 	private int tTime;
 	private int scoreH;
-	private int pp;
+	public int pp;
 	private bool[] gb = new bool[5];
 
 
