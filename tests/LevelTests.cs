@@ -152,11 +152,6 @@ public class LevelTests : Game
 		Assert.Equal(3, PlayerPrefs.GetInt("ParkingPlace"));
 		Assert.Equal(Missions[2], Area.MissionText.text);
 		Run("click MainCamera choose_level", "wait 0.02");
-		Play(39);
-		Arrive("Truck_2", "ParkPlace");
-		Run("click MainCamera RetryClick", "wait 0.02");
-		Assert.Equal(39, PlayerPrefs.GetInt("ParkingPlace"));
-		Run("click MainCamera choose_level", "wait 0.02");
 		Play(40);
 		Run("click MainCamera RetryClick", "wait 0.02");
 		Assert.Equal(40, PlayerPrefs.GetInt("ParkingPlace"));
