@@ -44,7 +44,7 @@ public class CarDriver : MonoBehaviour {
             if (WheelHitFL.collider.gameObject.tag == "TakeCar" 
                 && WheelHitFR.collider.gameObject.tag == "TakeCar" 
                 && WheelHitRL.collider.gameObject.tag == "TakeCar" 
-                && WheelHitRR.collider.gameObject.tag == "TakeCar") {//Сar can park in the place
+                && WheelHitRR.collider.gameObject.tag == "TakeCar") {//Car can park in the place
                 if(hited)
                 {                
                     GameObject mm = GameObject.Find("MainCamera");

@@ -30,7 +30,7 @@ public class Hook : MonoBehaviour{
 
 			//For First Push
 			if(PlayerPrefs.GetInt("ParkingPlace") == 1 || PlayerPrefs.GetInt("ParkingPlace") == 16 || PlayerPrefs.GetInt("ParkingPlace") == 21 || PlayerPrefs.GetInt("ParkingPlace") == 36){
-				//Rigidbody IsKixnematic False
+				//Rigidbody IsKinematic False
 				transform.root.GetComponent<Rigidbody>().isKinematic = false;
 				//Rotation
 				transform.root.rotation = Quaternion.Euler(0.0f,0.0f,0.0f);
@@ -79,7 +79,7 @@ public class Hook : MonoBehaviour{
 
 			//For First Push
 			if(PlayerPrefs.GetInt("ParkingPlace") == 4 || PlayerPrefs.GetInt("ParkingPlace") == 17 || PlayerPrefs.GetInt("ParkingPlace") == 24 || PlayerPrefs.GetInt("ParkingPlace") == 37){
-				//Rigidbody IsKixnematic False
+				//Rigidbody IsKinematic False
 				transform.root.GetComponent<Rigidbody>().isKinematic = false;
 				//Rotation
 				transform.root.rotation = Quaternion.Euler(0.0f,-90.0f,0.0f);
@@ -99,7 +99,7 @@ public class Hook : MonoBehaviour{
 				_PlayArea.MissionText.text = "Now Reach to the Destination Place !";
 				Time.timeScale = 0.0f;
 			}else if(PlayerPrefs.GetInt("ParkingPlace") == 14 || PlayerPrefs.GetInt("ParkingPlace") == 34){
-				//Rigidbody IsKixnematic False
+				//Rigidbody IsKinematic False
 				transform.root.GetComponent<Rigidbody>().isKinematic = false;
 				//Camera Change
 				transform.root.GetComponentInChildren<Camera>().enabled = false;
@@ -132,7 +132,7 @@ public class Hook : MonoBehaviour{
 
 			//For First Push
 			if(PlayerPrefs.GetInt("ParkingPlace") == 7 || PlayerPrefs.GetInt("ParkingPlace") == 27){
-				//Rigidbody IsKixnematic False
+				//Rigidbody IsKinematic False
 				transform.root.GetComponent<Rigidbody>().isKinematic = false;
 				//Rotation
 				transform.root.rotation = Quaternion.Euler(0.0f,0.0f,0.0f);
@@ -174,7 +174,7 @@ public class Hook : MonoBehaviour{
 				_BodyRotation.Drop.enabled = true;
 				Time.timeScale = 0.0f;
 			}else if(PlayerPrefs.GetInt("ParkingPlace") == 12 || PlayerPrefs.GetInt("ParkingPlace") == 20 || PlayerPrefs.GetInt("ParkingPlace") == 32 || PlayerPrefs.GetInt("ParkingPlace") == 40){
-				//Rigidbody IsKixnematic False
+				//Rigidbody IsKinematic False
 				transform.root.GetComponent<Rigidbody>().isKinematic = false;
 				//Rotation
 				transform.root.rotation = Quaternion.Euler(0.0f,180.0f,0.0f);

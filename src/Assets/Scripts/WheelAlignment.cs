@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class WheelAlignment : MonoBehaviour {
 
-	//WheelAligment Script
+	//WheelAlignment Script
 	//put this script on each wheel of a vehicle that you want to spin ingame
 	
 	
