@@ -292,8 +292,4 @@ namespace UnityEngine
 			return found;
 		}
 	}
-
-	public sealed class SerializeField : Attribute
-	{
-	}
 }

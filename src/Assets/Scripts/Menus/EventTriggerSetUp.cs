@@ -14,7 +14,6 @@ public class EventTriggerSetUp : MonoBehaviour {
 	public GameObject go;
 
 
-	[SerializeField]
 	public void StartMethod(){
 		int s = PlayerPrefs.GetInt("UserTruck");
 		if(s == 0){
@@ -31,12 +30,12 @@ public class EventTriggerSetUp : MonoBehaviour {
 			go = GameObject.Find("Truck_4");
 		}
 
-		InitEventsSystem ();
-		InitEventsSystem1 ();
-		InitEventsSystem2 ();
-		InitEventsSystem3 ();
+		InitAcceleratorEvents ();
+		InitBrakeEvents ();
+		InitLeftEvents ();
+		InitRightEvents ();
 	}
-	private  void InitEventsSystem()
+	private  void InitAcceleratorEvents()
 	{
 
 
@@ -79,7 +78,7 @@ public class EventTriggerSetUp : MonoBehaviour {
 	}
 
 
-	private  void InitEventsSystem1()
+	private  void InitBrakeEvents()
 	{
 	
 
@@ -87,12 +86,12 @@ public class EventTriggerSetUp : MonoBehaviour {
 		// Get the event trigger from selectableUI
 
 
-		EventTrigger trigger1 =UI_Element1.gameObject.GetComponent<EventTrigger>();
-		if (trigger1 == null) trigger1 = UI_Element1.gameObject.AddComponent<EventTrigger>();
+		EventTrigger trigger =UI_Element1.gameObject.GetComponent<EventTrigger>();
+		if (trigger == null) trigger = UI_Element1.gameObject.AddComponent<EventTrigger>();
 
-		if (trigger1.triggers == null)
+		if (trigger.triggers == null)
 		{
-			trigger1.triggers = new List<EventTrigger.Entry>();
+			trigger.triggers = new List<EventTrigger.Entry>();
 		}
 
 		EventTrigger.Entry entry = new EventTrigger.Entry();
@@ -102,7 +101,7 @@ public class EventTriggerSetUp : MonoBehaviour {
 
 		entry.eventID = EventTriggerType.PointerDown;
 		entry.callback = triggerEvent;
-		trigger1.triggers.Add(entry);
+		trigger.triggers.Add(entry);
 
 		entry = new EventTrigger.Entry();
 		triggerEvent = new EventTrigger.TriggerEvent();
@@ -111,7 +110,7 @@ public class EventTriggerSetUp : MonoBehaviour {
 
 		entry.eventID = EventTriggerType.PointerUp;
 		entry.callback = triggerEvent;
-		trigger1.triggers.Add(entry);
+		trigger.triggers.Add(entry);
 
 
 
@@ -123,7 +122,7 @@ public class EventTriggerSetUp : MonoBehaviour {
 
 
 
-	private  void InitEventsSystem2()
+	private  void InitLeftEvents()
 	{
 	
 
@@ -131,12 +130,12 @@ public class EventTriggerSetUp : MonoBehaviour {
 		// Get the event trigger from selectableUI
 
 
-		EventTrigger trigger2 =UI_Element2.gameObject.GetComponent<EventTrigger>();
-		if (trigger2 == null) trigger2 = UI_Element2.gameObject.AddComponent<EventTrigger>();
+		EventTrigger trigger =UI_Element2.gameObject.GetComponent<EventTrigger>();
+		if (trigger == null) trigger = UI_Element2.gameObject.AddComponent<EventTrigger>();
 
-		if (trigger2.triggers == null)
+		if (trigger.triggers == null)
 		{
-			trigger2.triggers = new List<EventTrigger.Entry>();
+			trigger.triggers = new List<EventTrigger.Entry>();
 		}
 
 		EventTrigger.Entry entry = new EventTrigger.Entry();
@@ -146,7 +145,7 @@ public class EventTriggerSetUp : MonoBehaviour {
 
 		entry.eventID = EventTriggerType.PointerDown;
 		entry.callback = triggerEvent;
-		trigger2.triggers.Add(entry);
+		trigger.triggers.Add(entry);
 
 		entry = new EventTrigger.Entry();
 		triggerEvent = new EventTrigger.TriggerEvent();
@@ -155,7 +154,7 @@ public class EventTriggerSetUp : MonoBehaviour {
 
 		entry.eventID = EventTriggerType.PointerUp;
 		entry.callback = triggerEvent;
-		trigger2.triggers.Add(entry);
+		trigger.triggers.Add(entry);
 
 
 
@@ -165,7 +164,7 @@ public class EventTriggerSetUp : MonoBehaviour {
 
 	}
 
-	private  void InitEventsSystem3()
+	private  void InitRightEvents()
 	{
 
 
@@ -173,12 +172,12 @@ public class EventTriggerSetUp : MonoBehaviour {
 		// Get the event trigger from selectableUI
 
 
-		EventTrigger trigger3 =UI_Element3.gameObject.GetComponent<EventTrigger>();
-		if (trigger3 == null) trigger3 = UI_Element3.gameObject.AddComponent<EventTrigger>();
+		EventTrigger trigger =UI_Element3.gameObject.GetComponent<EventTrigger>();
+		if (trigger == null) trigger = UI_Element3.gameObject.AddComponent<EventTrigger>();
 
-		if (trigger3.triggers == null)
+		if (trigger.triggers == null)
 		{
-			trigger3.triggers = new List<EventTrigger.Entry>();
+			trigger.triggers = new List<EventTrigger.Entry>();
 		}
 
 		EventTrigger.Entry entry = new EventTrigger.Entry();
@@ -188,7 +187,7 @@ public class EventTriggerSetUp : MonoBehaviour {
 
 		entry.eventID = EventTriggerType.PointerDown;
 		entry.callback = triggerEvent;
-		trigger3.triggers.Add(entry);
+		trigger.triggers.Add(entry);
 
 		entry = new EventTrigger.Entry();
 		triggerEvent = new EventTrigger.TriggerEvent();
@@ -197,7 +196,7 @@ public class EventTriggerSetUp : MonoBehaviour {
 
 		entry.eventID = EventTriggerType.PointerUp;
 		entry.callback = triggerEvent;
-		trigger3.triggers.Add(entry);
+		trigger.triggers.Add(entry);
 
 
 
