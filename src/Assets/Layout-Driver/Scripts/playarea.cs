@@ -38,7 +38,7 @@ public class playarea : MonoBehaviour {
     public Texture[] MissionT;
     public Text MissionText;
     public RawImage[] LockImg;
-    private int PLR;
+    private int Page;
     public Animation Panel1 ,Panel2 ,Panel3 ,Panel4;
     public Button Left, Right;
     public GameObject LifeBar;
@@ -145,8 +145,8 @@ public class playarea : MonoBehaviour {
 		ClickSound ();
 		int i = PlayerPrefs.GetInt ("sound1");
 		if (i == 0) {
-            GameObject gbf = GameObject.Find("forSound");
-            BGSound BgSound = gbf.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound BgSound = forSound.GetComponent<BGSound>();
             BgSound.bgStop();
             BgSound.playAreaStop();
             music_on.enabled  = false;
@@ -156,8 +156,8 @@ public class playarea : MonoBehaviour {
 			PlayerPrefs.SetInt("allSound", 1);
 			PlayerPrefs.SetInt("soundImage", 1);
 		} else {
-            GameObject gbf = GameObject.Find("forSound");
-            BGSound BgSound = gbf.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound BgSound = forSound.GetComponent<BGSound>();
             BgSound.bgStop();
             BgSound.playAreaPlay();
             music_on.enabled = true;
@@ -174,8 +174,8 @@ public class playarea : MonoBehaviour {
         int i = PlayerPrefs.GetInt("soundImage");
         if (i != 1)
         {
-            GameObject gbf = GameObject.Find("forSound");
-            BGSound BgSound = gbf.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound BgSound = forSound.GetComponent<BGSound>();
             BgSound.bgStop();
             BgSound.playAreaPlay();
             music_on.enabled = true;
@@ -184,8 +184,8 @@ public class playarea : MonoBehaviour {
         }
         else
         {
-            GameObject gbf = GameObject.Find("forSound");
-            BGSound BgSound = gbf.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound BgSound = forSound.GetComponent<BGSound>();
             BgSound.bgStop();
             BgSound.playAreaStop();
             music_on.enabled = false;
@@ -199,8 +199,8 @@ public class playarea : MonoBehaviour {
         ClickSound();
         int i = PlayerPrefs.GetInt("sound2");
 		if (i == 0) {
-            GameObject gbf = GameObject.Find("forSound");
-            BGSound BgSound = gbf.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound BgSound = forSound.GetComponent<BGSound>();
             BgSound.CarEngineStop();
             sound_on.enabled =  false;
 			sound_off.enabled = true ;
@@ -209,8 +209,8 @@ public class playarea : MonoBehaviour {
 			PlayerPrefs.SetInt("allSound1", 1);
 			PlayerPrefs.SetInt("soundImage1", 1);
 		} else {
-            GameObject gbf = GameObject.Find("forSound");
-            BGSound BgSound = gbf.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound BgSound = forSound.GetComponent<BGSound>();
             BgSound.CarEnginePlay();
             sound_on.enabled =  true;
 			sound_off.enabled = false ;
@@ -227,8 +227,8 @@ public class playarea : MonoBehaviour {
         int i = PlayerPrefs.GetInt("soundImage1");
         if (i != 1)
         {
-            GameObject gbf = GameObject.Find("forSound");
-            BGSound BgSound = gbf.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound BgSound = forSound.GetComponent<BGSound>();
             BgSound.CarEnginePlay();
             sound_on.enabled = true;
             sound_off.enabled = false;
@@ -236,8 +236,8 @@ public class playarea : MonoBehaviour {
         }
         else
         {
-            GameObject gbf = GameObject.Find("forSound");
-            BGSound BgSound = gbf.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound BgSound = forSound.GetComponent<BGSound>();
             BgSound.CarEngineStop();
             sound_on.enabled = false;
             sound_off.enabled = true;
@@ -249,8 +249,8 @@ public class playarea : MonoBehaviour {
 	{
         int i = PlayerPrefs.GetInt("sound2");
 		if (i != 1) {
-			GameObject gbf = GameObject.Find ("forSound");		
-			BGSound BgSound = gbf.GetComponent<BGSound> ();				
+			GameObject forSound = GameObject.Find ("forSound");		
+			BGSound BgSound = forSound.GetComponent<BGSound> ();				
 			BgSound.BTEffect (); 
 		}
 
@@ -363,9 +363,9 @@ public class playarea : MonoBehaviour {
             GetComponent<CarCamera>().StartMethod();
             GetComponent<EventTriggerSetUp>().StartMethod();
             GameObject go = GameObject.Find("MainCamera");
-            BodyRotation bf = go.GetComponent<BodyRotation>();
-            bf.SnowPlowTruckBody2.transform.localRotation = Quaternion.Euler(340, 0, 0);
-            bf.SnowPlowTruckBody3.transform.localRotation = Quaternion.Euler(17, 0, 0);
+            BodyRotation bodyRotation = go.GetComponent<BodyRotation>();
+            bodyRotation.SnowPlowTruckBody2.transform.localRotation = Quaternion.Euler(340, 0, 0);
+            bodyRotation.SnowPlowTruckBody3.transform.localRotation = Quaternion.Euler(17, 0, 0);
             UserTruck[PlayerPrefs.GetInt("UserTruck")].GetComponentInChildren<Hook>().JunkCars[1].SetActive(true);
             StartCoroutine("HookAnimation");
             MissionText.text = "Drive the Crane loaded with JunkCar and Reach to the Yard !";
@@ -395,9 +395,9 @@ public class playarea : MonoBehaviour {
             GetComponent<CarCamera>().StartMethod();
             GetComponent<EventTriggerSetUp>().StartMethod();
             GameObject go = GameObject.Find("MainCamera");
-            BodyRotation bf = go.GetComponent<BodyRotation>();
-            bf.SnowPlowTruckBody2.transform.localRotation = Quaternion.Euler(340, 0, 0);
-            bf.SnowPlowTruckBody3.transform.localRotation = Quaternion.Euler(17, 0, 0);
+            BodyRotation bodyRotation = go.GetComponent<BodyRotation>();
+            bodyRotation.SnowPlowTruckBody2.transform.localRotation = Quaternion.Euler(340, 0, 0);
+            bodyRotation.SnowPlowTruckBody3.transform.localRotation = Quaternion.Euler(17, 0, 0);
             UserTruck[PlayerPrefs.GetInt("UserTruck")].GetComponentInChildren<Hook>().JunkCars[2].SetActive(true);
             StartCoroutine("HookAnimation");
             MissionText.text = "Drive the Crane loaded with JunkCar and Reach to the Yard !";
@@ -458,9 +458,9 @@ public class playarea : MonoBehaviour {
             GetComponent<CarCamera>().StartMethod();
             GetComponent<EventTriggerSetUp>().StartMethod();
             GameObject go = GameObject.Find("MainCamera");
-            BodyRotation bf = go.GetComponent<BodyRotation>();
-            bf.SnowPlowTruckBody2.transform.localRotation = Quaternion.Euler(340, 0, 0);
-            bf.SnowPlowTruckBody3.transform.localRotation = Quaternion.Euler(17, 0, 0);
+            BodyRotation bodyRotation = go.GetComponent<BodyRotation>();
+            bodyRotation.SnowPlowTruckBody2.transform.localRotation = Quaternion.Euler(340, 0, 0);
+            bodyRotation.SnowPlowTruckBody3.transform.localRotation = Quaternion.Euler(17, 0, 0);
             UserTruck[PlayerPrefs.GetInt("UserTruck")].GetComponentInChildren<Hook>().JunkCars[2].SetActive(true);
             StartCoroutine("HookAnimation");
             MissionText.text = "Drive the Crane loaded with JunkCar and Reach to the Yard !";
@@ -489,9 +489,9 @@ public class playarea : MonoBehaviour {
             GetComponent<CarCamera>().StartMethod();
             GetComponent<EventTriggerSetUp>().StartMethod();
             GameObject go = GameObject.Find("MainCamera");
-            BodyRotation bf = go.GetComponent<BodyRotation>();
-            bf.SnowPlowTruckBody2.transform.localRotation = Quaternion.Euler(340, 0, 0);
-            bf.SnowPlowTruckBody3.transform.localRotation = Quaternion.Euler(17, 0, 0);
+            BodyRotation bodyRotation = go.GetComponent<BodyRotation>();
+            bodyRotation.SnowPlowTruckBody2.transform.localRotation = Quaternion.Euler(340, 0, 0);
+            bodyRotation.SnowPlowTruckBody3.transform.localRotation = Quaternion.Euler(17, 0, 0);
             UserTruck[PlayerPrefs.GetInt("UserTruck")].GetComponentInChildren<Hook>().JunkCars[1].SetActive(true);
             StartCoroutine("HookAnimation");
             MissionText.text = "Drive the Crane loaded with JunkCar and Reach to the Yard !";
@@ -525,9 +525,9 @@ public class playarea : MonoBehaviour {
         PlayAreaMenu.enabled = true;
         SelectLevel.enabled = false;
         StartCoroutine("GoTimer");
-        GameObject tbf = GameObject.Find("Add");
-        GoogleMobileAdsDemoScript GMAds = tbf.GetComponent<GoogleMobileAdsDemoScript>();
-        GMAds.HideBannerAds();
+        GameObject add = GameObject.Find("Add");
+        GoogleMobileAdsDemoScript ads = add.GetComponent<GoogleMobileAdsDemoScript>();
+        ads.HideBannerAds();
         Time.timeScale = 0f;
     }
 
@@ -543,7 +543,7 @@ public class playarea : MonoBehaviour {
     IEnumerator HookAnimation()
     {
         yield return new WaitForSeconds(0.1f);
-        UserTruck[PlayerPrefs.GetInt("UserTruck")].GetComponentInChildren<Animation>().Play(); ;
+        UserTruck[PlayerPrefs.GetInt("UserTruck")].GetComponentInChildren<Animation>().Play();
         StopCoroutine("HookAnimation");
     }
     void FindCheckPoints()
@@ -621,14 +621,14 @@ public class playarea : MonoBehaviour {
 
     public void GameOver()
     {
-        GameObject gbf = GameObject.Find("forSound");
-        BGSound BgSound = gbf.GetComponent<BGSound>();
+        GameObject forSound = GameObject.Find("forSound");
+        BGSound BgSound = forSound.GetComponent<BGSound>();
         BgSound.bgStop();
         BgSound.playAreaStop();
         BgSound.CarEngineStop();
-        GameObject bf = GameObject.Find("Add");
-        GoogleMobileAdsDemoScript Gmd = bf.GetComponent<GoogleMobileAdsDemoScript>();
-        Gmd.showIV(); StopCoroutine("GoTimer");
+        GameObject add = GameObject.Find("Add");
+        GoogleMobileAdsDemoScript ads = add.GetComponent<GoogleMobileAdsDemoScript>();
+        ads.showIV(); StopCoroutine("GoTimer");
 
         GetComponent<CarCamera>().height = 8;
         GetComponent<CarCamera>().speed = 0.02f;
@@ -689,15 +689,12 @@ public class playarea : MonoBehaviour {
     {
         float scoreH = TimeS*71f;
         
-        for (int i = 0; i <= scoreH;)
+        for (int i = 0; i <= scoreH; i += 112)
         {
             yield return new WaitForSeconds(0.01f);
             Score.text = i.ToString();
-            i = i + 111;
-            i++;
         }
         Score.text = scoreH.ToString();
-        StopCoroutine("ScoreTimer");
         gameObject.GetComponent<CarCamera>().enabled = false;
         GM[2] = true;
         StopCoroutine("ScoreTimer");
@@ -724,9 +721,9 @@ public class playarea : MonoBehaviour {
     public void MoreGame()
     {
         ClickSound();
-        GameObject go = GameObject.Find("Add");
-        GoogleMobileAdsDemoScript GMs = go.GetComponent<GoogleMobileAdsDemoScript>();
-        GMs.MoreGamesLink();
+        GameObject add = GameObject.Find("Add");
+        GoogleMobileAdsDemoScript ads = add.GetComponent<GoogleMobileAdsDemoScript>();
+        ads.MoreGamesLink();
     }
 
     public void close()
@@ -790,9 +787,9 @@ public class playarea : MonoBehaviour {
     {
         ClickSound();
         RateUs_Alert.enabled = false;
-        GameObject go = GameObject.Find("Add");
-        GoogleMobileAdsDemoScript GMs = go.GetComponent<GoogleMobileAdsDemoScript>();
-        GMs.RateUsLink();
+        GameObject add = GameObject.Find("Add");
+        GoogleMobileAdsDemoScript ads = add.GetComponent<GoogleMobileAdsDemoScript>();
+        ads.RateUsLink();
     }
     public void RateNoClick()
     {
@@ -802,12 +799,10 @@ public class playarea : MonoBehaviour {
     public void home()
     {
         ClickSound();
-        GameObject go = GameObject.Find("Add");
-        GoogleMobileAdsDemoScript GMs = go.GetComponent<GoogleMobileAdsDemoScript>();
-        GMs.showIV();
-        GameObject bf = GameObject.Find("Add");
-        GoogleMobileAdsDemoScript Gmd = bf.GetComponent<GoogleMobileAdsDemoScript>();
-        Gmd.showB();
+        GameObject add = GameObject.Find("Add");
+        GoogleMobileAdsDemoScript ads = add.GetComponent<GoogleMobileAdsDemoScript>();
+        ads.showIV();
+        ads.showB();
         Application.LoadLevel("splash");
 		GameObject son = GameObject.Find ("forSound");
 		if (son) {
@@ -820,9 +815,9 @@ public class playarea : MonoBehaviour {
     {
         ClickSound();
         PlayerPrefs.SetInt("SelectLevel",1);
-        GameObject bf = GameObject.Find("Add");
-        GoogleMobileAdsDemoScript Gmd = bf.GetComponent<GoogleMobileAdsDemoScript>();
-        Gmd.showB();
+        GameObject add = GameObject.Find("Add");
+        GoogleMobileAdsDemoScript ads = add.GetComponent<GoogleMobileAdsDemoScript>();
+        ads.showB();
         Application.LoadLevelAsync("PlayArea");
         
     }
@@ -1266,60 +1261,60 @@ public class playarea : MonoBehaviour {
     public void next1()
     {
         ClickSound();
-        if (PLR == 0)
+        if (Page == 0)
         {
             Panel1.Play("Panel1-1");
             Panel2.Play("Panel2-1");
             Panel3.Play("Panel3-1");
             Panel4.Play("Panel4-1");
-            PLR = 1;
+            Page = 1;
             Left.interactable = true;
         }
-        else if (PLR == 1)
+        else if (Page == 1)
         {
             Panel1.Play("Panel1-2");
             Panel2.Play("Panel2-2");
             Panel3.Play("Panel3-2");
             Panel4.Play("Panel4-2");
-            PLR = 2;
+            Page = 2;
         }
-        else if (PLR == 2)
+        else if (Page == 2)
         {
             Panel1.Play("Panel1-3");
             Panel2.Play("Panel2-3");
             Panel3.Play("Panel3-3");
             Panel4.Play("Panel4-3");
-            PLR = 0;
+            Page = 0;
             Right.interactable = false;
         }
     }
     public void previous1()
     {
         ClickSound();
-        if (PLR == 0)
+        if (Page == 0)
         {
             Panel1.Play("Panel1-4");
             Panel2.Play("Panel2-4");
             Panel3.Play("Panel3-4");
             Panel4.Play("Panel4-4");
-            PLR = 2;
+            Page = 2;
             Right.interactable = true;
         }
-        else if (PLR == 2)
+        else if (Page == 2)
         {
             Panel1.Play("Panel1-5");
             Panel2.Play("Panel2-5");
             Panel3.Play("Panel3-5");
             Panel4.Play("Panel4-5");
-            PLR = 1;
+            Page = 1;
         }
-        else if (PLR == 1)
+        else if (Page == 1)
         {
             Panel1.Play("Panel1-6");
             Panel2.Play("Panel2-6");
             Panel3.Play("Panel3-6");
             Panel4.Play("Panel4-6");
-            PLR = 0;
+            Page = 0;
             Left.interactable = false;
         }
     }
