@@ -24,7 +24,7 @@ public class CarDriver : MonoBehaviour {
     // Use this for initialization
     void Start () {
         Crash = false;
-        RCCv3 = this.GetComponent<RCC_CarControllerV3>() as RCC_CarControllerV3;
+        RCCv3 = this.GetComponent<RCC_CarControllerV3>();
         RCCv3.NGear = true;
         if (this.transform.GetComponentInChildren<Camera>()) this.transform.GetComponentInChildren<Camera>().enabled = false;
         StartCoroutine("StartVehical");
@@ -47,18 +47,18 @@ public class CarDriver : MonoBehaviour {
                 && WheelHitRR.collider.gameObject.tag == "TakeCar") {//Car can park in the place
                 if(hited)
                 {                
-                    GameObject mm = GameObject.Find("MainCamera");
-                    playarea pa = mm.GetComponent<playarea>();
-                    BodyRotation bdyRotation = mm.GetComponent<BodyRotation>();
+                    GameObject mainCamera = GameObject.Find("MainCamera");
+                    playarea playArea = mainCamera.GetComponent<playarea>();
+                    BodyRotation bodyRotation = mainCamera.GetComponent<BodyRotation>();
                     if (PlayerPrefs.GetInt("ParkingPlace") == 1 || PlayerPrefs.GetInt("ParkingPlace") == 16 || PlayerPrefs.GetInt("ParkingPlace") == 21 || PlayerPrefs.GetInt("ParkingPlace") == 36) {
                         Destroy(WheelHitFL.collider.gameObject);
                         GetComponent<Rigidbody>().isKinematic = true;
                         transform.position = new Vector3(-4.32f, -0.482f, -3.83f);
                         transform.rotation = Quaternion.Euler(0, 180f, 0);
-                        pa.CabinAlert.enabled = true;
-                        pa.PlayAreaMenu.enabled = false; mm.GetComponent<Camera>().enabled = false; this.transform.GetComponentInChildren<Camera>().enabled = true;
-                        pa.MissionAlert.enabled = true;
-                        pa.MissionText.text = "Move Crane to the Right and Take Car into Hook !";
+                        playArea.CabinAlert.enabled = true;
+                        playArea.PlayAreaMenu.enabled = false; mainCamera.GetComponent<Camera>().enabled = false; this.transform.GetComponentInChildren<Camera>().enabled = true;
+                        playArea.MissionAlert.enabled = true;
+                        playArea.MissionText.text = "Move Crane to the Right and Take Car into Hook !";
                         Time.timeScale = 0;hited = false;
                     }
                     else if (PlayerPrefs.GetInt("ParkingPlace") == 2 || PlayerPrefs.GetInt("ParkingPlace") == 22) {
@@ -66,17 +66,17 @@ public class CarDriver : MonoBehaviour {
                         GetComponent<Rigidbody>().isKinematic = true;
                         transform.position = new Vector3(-5.002f, -0.498f, -4.2f);
                         transform.rotation = Quaternion.Euler(0, 45, 0);
-                        pa.CabinAlert.enabled = true;
-                        pa.UserTruck[3].SetActive(true);
-                        pa.UserTruck[3].transform.position = new Vector3(-4.686f, -0.489f, -4.65f);
-                        pa.UserTruck[3].transform.rotation = Quaternion.Euler(0, 225f, 0);
-                        pa.UserTruck[3].GetComponent<Rigidbody>().isKinematic = true;
-                        bdyRotation.SnowPlowTruckBody1.transform.rotation = Quaternion.Euler(0, 0, 0);
-                        bdyRotation.SnowPlowTruckBody2.transform.rotation = Quaternion.Euler(340f, 0, 0);
-                        bdyRotation.SnowPlowTruckBody3.transform.rotation = Quaternion.Euler(17f, 0, 0);
-                        pa.PlayAreaMenu.enabled = false;mm.GetComponent<Camera>().enabled = false; pa.UserTruck[3].GetComponentInChildren<Camera>().enabled = true;
-                        pa.MissionAlert.enabled = true;
-                        pa.MissionText.text = "Take the JunkCar into Hook of Crane !";
+                        playArea.CabinAlert.enabled = true;
+                        playArea.UserTruck[3].SetActive(true);
+                        playArea.UserTruck[3].transform.position = new Vector3(-4.686f, -0.489f, -4.65f);
+                        playArea.UserTruck[3].transform.rotation = Quaternion.Euler(0, 225f, 0);
+                        playArea.UserTruck[3].GetComponent<Rigidbody>().isKinematic = true;
+                        bodyRotation.SnowPlowTruckBody1.transform.rotation = Quaternion.Euler(0, 0, 0);
+                        bodyRotation.SnowPlowTruckBody2.transform.rotation = Quaternion.Euler(340f, 0, 0);
+                        bodyRotation.SnowPlowTruckBody3.transform.rotation = Quaternion.Euler(17f, 0, 0);
+                        playArea.PlayAreaMenu.enabled = false;mainCamera.GetComponent<Camera>().enabled = false; playArea.UserTruck[3].GetComponentInChildren<Camera>().enabled = true;
+                        playArea.MissionAlert.enabled = true;
+                        playArea.MissionText.text = "Take the JunkCar into Hook of Crane !";
                         Time.timeScale = 0; hited = false;
                     }
                     else if (PlayerPrefs.GetInt("ParkingPlace") == 4 || PlayerPrefs.GetInt("ParkingPlace") == 17 || PlayerPrefs.GetInt("ParkingPlace") == 24 || PlayerPrefs.GetInt("ParkingPlace") == 37)
@@ -85,11 +85,11 @@ public class CarDriver : MonoBehaviour {
                         GetComponent<Rigidbody>().isKinematic = true;
                         transform.position = new Vector3(2.3842f, -0.4989f, 1.789f);
                         transform.rotation = Quaternion.Euler(0, -90, 0);
-                        mm.GetComponent<Camera>().enabled = false; this.transform.GetComponentInChildren<Camera>().enabled = true;
-                        pa.CabinAlert.enabled = true;
-                        pa.PlayAreaMenu.enabled = false;
-                        pa.MissionAlert.enabled = true;
-                        pa.MissionText.text = "Move Down & Take the JunkCar !";
+                        mainCamera.GetComponent<Camera>().enabled = false; this.transform.GetComponentInChildren<Camera>().enabled = true;
+                        playArea.CabinAlert.enabled = true;
+                        playArea.PlayAreaMenu.enabled = false;
+                        playArea.MissionAlert.enabled = true;
+                        playArea.MissionText.text = "Move Down & Take the JunkCar !";
                         Time.timeScale = 0;hited = false;
                     }
                     else if (PlayerPrefs.GetInt("ParkingPlace") == 5 || PlayerPrefs.GetInt("ParkingPlace") == 18 || PlayerPrefs.GetInt("ParkingPlace") == 25 || PlayerPrefs.GetInt("ParkingPlace") == 38)
@@ -99,18 +99,18 @@ public class CarDriver : MonoBehaviour {
                         transform.position = new Vector3(-2.94f, -0.489f, -8.825f);
                         transform.rotation = Quaternion.Euler(0, 270f, 0);
                         this.transform.GetComponentInChildren<Animation>().Stop();
-                        pa.UserTruck[0].SetActive(true);
-                        pa.UserTruck[0].transform.position = new Vector3(-2.882f, -0.498f, -8.277f);
-                        pa.UserTruck[0].transform.rotation = Quaternion.Euler(0, 90, 0);
-                        pa.UserTruck[0].GetComponent<Rigidbody>().isKinematic = true;
-                        pa.UserTruck[0].tag = "UserTruck";
-                        pa.UserTruck[0].GetComponent<Truck_1>().JunkCars[0].SetActive(false);
-                        mm.GetComponent<Camera>().enabled = false; this.transform.GetComponentInChildren<Camera>().enabled = true;
-                        pa.CabinAlert.enabled = true;
-                        pa.PlayAreaMenu.enabled = false;
-                        pa.MissionAlert.enabled = true;
-                        pa.MissionText.text = "Move to the Right & Drop the JunkCar into Truck !";
-                        bdyRotation.Drop.enabled = true;
+                        playArea.UserTruck[0].SetActive(true);
+                        playArea.UserTruck[0].transform.position = new Vector3(-2.882f, -0.498f, -8.277f);
+                        playArea.UserTruck[0].transform.rotation = Quaternion.Euler(0, 90, 0);
+                        playArea.UserTruck[0].GetComponent<Rigidbody>().isKinematic = true;
+                        playArea.UserTruck[0].tag = "UserTruck";
+                        playArea.UserTruck[0].GetComponent<Truck_1>().JunkCars[0].SetActive(false);
+                        mainCamera.GetComponent<Camera>().enabled = false; this.transform.GetComponentInChildren<Camera>().enabled = true;
+                        playArea.CabinAlert.enabled = true;
+                        playArea.PlayAreaMenu.enabled = false;
+                        playArea.MissionAlert.enabled = true;
+                        playArea.MissionText.text = "Move to the Right & Drop the JunkCar into Truck !";
+                        bodyRotation.Drop.enabled = true;
                         Time.timeScale = 0; hited = false;
                     }
                     else if (PlayerPrefs.GetInt("ParkingPlace") == 7 || PlayerPrefs.GetInt("ParkingPlace") == 27)
@@ -119,11 +119,11 @@ public class CarDriver : MonoBehaviour {
                         GetComponent<Rigidbody>().isKinematic = true;
                         transform.position = new Vector3(0.049f, -0.4914f, 4.2042f);
                         transform.rotation = Quaternion.Euler(0, 0, 0);
-                        mm.GetComponent<Camera>().enabled = false; this.transform.GetComponentInChildren<Camera>().enabled = true;
-                        pa.CabinAlert.enabled = true;
-                        pa.PlayAreaMenu.enabled = false;
-                        pa.MissionAlert.enabled = true;
-                        pa.MissionText.text = "Move Down & Take the JunkCar !";
+                        mainCamera.GetComponent<Camera>().enabled = false; this.transform.GetComponentInChildren<Camera>().enabled = true;
+                        playArea.CabinAlert.enabled = true;
+                        playArea.PlayAreaMenu.enabled = false;
+                        playArea.MissionAlert.enabled = true;
+                        playArea.MissionText.text = "Move Down & Take the JunkCar !";
                         Time.timeScale = 0; hited = false;
                     }
                     else if (PlayerPrefs.GetInt("ParkingPlace") == 8 || PlayerPrefs.GetInt("ParkingPlace") == 28)
@@ -132,13 +132,13 @@ public class CarDriver : MonoBehaviour {
                         GetComponent<Rigidbody>().isKinematic = true;
                         transform.position = new Vector3(-9.108f, -0.489f, 5.272f);
                         transform.rotation = Quaternion.Euler(0, 180f, 0);
-                        mm.GetComponent<Camera>().enabled = false; this.transform.GetComponentInChildren<Camera>().enabled = true;
+                        mainCamera.GetComponent<Camera>().enabled = false; this.transform.GetComponentInChildren<Camera>().enabled = true;
                         this.transform.GetComponentInChildren<Animation>().Stop();
-                        pa.CabinAlert.enabled = true;
-                        pa.PlayAreaMenu.enabled = false;
-                        pa.MissionAlert.enabled = true;
-                        pa.MissionText.text = "Put the JunkCar into JunkBox !";
-                        bdyRotation.Drop.enabled = true;
+                        playArea.CabinAlert.enabled = true;
+                        playArea.PlayAreaMenu.enabled = false;
+                        playArea.MissionAlert.enabled = true;
+                        playArea.MissionText.text = "Put the JunkCar into JunkBox !";
+                        bodyRotation.Drop.enabled = true;
                         Time.timeScale = 0;hited = false;
                     }
                     else if (PlayerPrefs.GetInt("ParkingPlace") == 10 || PlayerPrefs.GetInt("ParkingPlace") == 30)
@@ -148,17 +148,17 @@ public class CarDriver : MonoBehaviour {
                         this.transform.tag = "UserTruck";
                         transform.position = new Vector3(-8.934f, -0.498f, -4.39f);
                         transform.rotation = Quaternion.Euler(0, -135f, 0);
-                        pa.CabinAlert.enabled = true;
-                        pa.UserTruck[3].SetActive(true);
-                        pa.UserTruck[3].transform.position = new Vector3(-8.41f, -0.489f, -4.527f);
-                        pa.UserTruck[3].transform.rotation = Quaternion.Euler(0, 0, 0);
-                        pa.UserTruck[3].GetComponent<Rigidbody>().isKinematic = true;
-                        bdyRotation.SnowPlowTruckBody1.transform.rotation = Quaternion.Euler(0, 0, 0);
-                        bdyRotation.SnowPlowTruckBody2.transform.rotation = Quaternion.Euler(340f, 0, 0);
-                        bdyRotation.SnowPlowTruckBody3.transform.rotation = Quaternion.Euler(17f, 0, 0);
-                        pa.PlayAreaMenu.enabled = false; mm.GetComponent<Camera>().enabled = false; pa.UserTruck[3].GetComponentInChildren<Camera>().enabled = true;
-                        pa.MissionAlert.enabled = true;
-                        pa.MissionText.text = "Take the JunkCar into Hook of Crane !";
+                        playArea.CabinAlert.enabled = true;
+                        playArea.UserTruck[3].SetActive(true);
+                        playArea.UserTruck[3].transform.position = new Vector3(-8.41f, -0.489f, -4.527f);
+                        playArea.UserTruck[3].transform.rotation = Quaternion.Euler(0, 0, 0);
+                        playArea.UserTruck[3].GetComponent<Rigidbody>().isKinematic = true;
+                        bodyRotation.SnowPlowTruckBody1.transform.rotation = Quaternion.Euler(0, 0, 0);
+                        bodyRotation.SnowPlowTruckBody2.transform.rotation = Quaternion.Euler(340f, 0, 0);
+                        bodyRotation.SnowPlowTruckBody3.transform.rotation = Quaternion.Euler(17f, 0, 0);
+                        playArea.PlayAreaMenu.enabled = false; mainCamera.GetComponent<Camera>().enabled = false; playArea.UserTruck[3].GetComponentInChildren<Camera>().enabled = true;
+                        playArea.MissionAlert.enabled = true;
+                        playArea.MissionText.text = "Take the JunkCar into Hook of Crane !";
                         Time.timeScale = 0; hited = false;
                     }
                     else if (PlayerPrefs.GetInt("ParkingPlace") == 12 || PlayerPrefs.GetInt("ParkingPlace") == 20 || PlayerPrefs.GetInt("ParkingPlace") == 32 || PlayerPrefs.GetInt("ParkingPlace") == 40)
@@ -167,9 +167,9 @@ public class CarDriver : MonoBehaviour {
                         GetComponent<Rigidbody>().isKinematic = true;
                         transform.position = new Vector3(5.383f, -0.489f, -1.27f);
                         transform.rotation = Quaternion.Euler(0, 0, 0);
-                        pa.CabinAlert.enabled = true;
-                        pa.PlayAreaMenu.enabled = false;
-                        mm.GetComponent<Camera>().enabled = false;this.transform.GetComponentInChildren<Camera>().enabled = true;hited = false;
+                        playArea.CabinAlert.enabled = true;
+                        playArea.PlayAreaMenu.enabled = false;
+                        mainCamera.GetComponent<Camera>().enabled = false;this.transform.GetComponentInChildren<Camera>().enabled = true;hited = false;
                     }
                     else if (PlayerPrefs.GetInt("ParkingPlace") == 14 || PlayerPrefs.GetInt("ParkingPlace") == 34)
                     {
@@ -177,11 +177,11 @@ public class CarDriver : MonoBehaviour {
                         GetComponent<Rigidbody>().isKinematic = true;
                         transform.position = new Vector3(-0.892f, -0.4914f, 6.902f);
                         transform.rotation = Quaternion.Euler(0, 180f, 0);
-                        mm.GetComponent<Camera>().enabled = false; this.transform.GetComponentInChildren<Camera>().enabled = true;
-                        pa.CabinAlert.enabled = true;
-                        pa.PlayAreaMenu.enabled = false;
-                        pa.MissionAlert.enabled = true;
-                        pa.MissionText.text = "Move Down & Take the JunkCar !";
+                        mainCamera.GetComponent<Camera>().enabled = false; this.transform.GetComponentInChildren<Camera>().enabled = true;
+                        playArea.CabinAlert.enabled = true;
+                        playArea.PlayAreaMenu.enabled = false;
+                        playArea.MissionAlert.enabled = true;
+                        playArea.MissionText.text = "Move Down & Take the JunkCar !";
                         Time.timeScale = 0;hited = false;
                     }
                     else if (PlayerPrefs.GetInt("ParkingPlace") == 15 || PlayerPrefs.GetInt("ParkingPlace") == 35)
@@ -191,17 +191,17 @@ public class CarDriver : MonoBehaviour {
                         transform.position = new Vector3(-8.41f, -0.489f, -4.527f);
                         transform.rotation = Quaternion.Euler(0, 0, 0);
                         this.transform.GetComponentInChildren<Animation>().Stop();
-                        pa.UserTruck[0].SetActive(true);
-                        pa.UserTruck[0].GetComponent<Rigidbody>().isKinematic = true;
-                        pa.UserTruck[0].tag = "UserTruck";
-                        pa.UserTruck[0].transform.position = new Vector3(-8.934f, -0.498f, -4.39f);
-                        pa.UserTruck[0].transform.rotation = Quaternion.Euler(0, -135f, 0);
-                        pa.PlayAreaMenu.enabled = false;
-                        mm.GetComponent<Camera>().enabled = false; this.transform.GetComponentInChildren<Camera>().enabled = true;
-                        pa.CabinAlert.enabled = true;
-                        pa.MissionAlert.enabled = true;
-                        bdyRotation.Drop.enabled = true;
-                        pa.MissionText.text = "Move to the Left & Drop JunkCar into the Truck !";
+                        playArea.UserTruck[0].SetActive(true);
+                        playArea.UserTruck[0].GetComponent<Rigidbody>().isKinematic = true;
+                        playArea.UserTruck[0].tag = "UserTruck";
+                        playArea.UserTruck[0].transform.position = new Vector3(-8.934f, -0.498f, -4.39f);
+                        playArea.UserTruck[0].transform.rotation = Quaternion.Euler(0, -135f, 0);
+                        playArea.PlayAreaMenu.enabled = false;
+                        mainCamera.GetComponent<Camera>().enabled = false; this.transform.GetComponentInChildren<Camera>().enabled = true;
+                        playArea.CabinAlert.enabled = true;
+                        playArea.MissionAlert.enabled = true;
+                        bodyRotation.Drop.enabled = true;
+                        playArea.MissionText.text = "Move to the Left & Drop JunkCar into the Truck !";
                         Time.timeScale = 0;hited = false;
                     }
                 }
@@ -216,24 +216,24 @@ public class CarDriver : MonoBehaviour {
                     Destroy(WheelHitFL.collider.gameObject);
                     GetComponent<Rigidbody>().isKinematic = true;
                     this.transform.GetComponentInChildren<Camera>().enabled = true;
-                    GameObject mm = GameObject.Find("MainCamera");
-                    mm.GetComponent<Camera>().enabled = false;
-                    playarea pp = mm.GetComponent<playarea>();
-                    BodyRotation bdyRotation = mm.GetComponent<BodyRotation>();
-                    bdyRotation.Drop.enabled = true;
-                    pp.CabinAlert.enabled = true;
-                    pp.PlayAreaMenu.enabled = false;
-                    pp.MissionAlert.enabled = true;
-                    pp.MissionText.text = "Now Drop the Car on the Ground !";
+                    GameObject mainCamera = GameObject.Find("MainCamera");
+                    mainCamera.GetComponent<Camera>().enabled = false;
+                    playarea playArea = mainCamera.GetComponent<playarea>();
+                    BodyRotation bodyRotation = mainCamera.GetComponent<BodyRotation>();
+                    bodyRotation.Drop.enabled = true;
+                    playArea.CabinAlert.enabled = true;
+                    playArea.PlayAreaMenu.enabled = false;
+                    playArea.MissionAlert.enabled = true;
+                    playArea.MissionText.text = "Now Drop the Car on the Ground !";
                     Time.timeScale = 0; hited = false;
                 }
                 else
                 {
-                    GameObject mm = GameObject.Find("MainCamera");
-                    playarea pp = mm.GetComponent<playarea>();
-                    pp.StopCoroutine("GoTimer");
-                    GameOver player = mm.GetComponent<GameOver>();
-                    player.gameover();hited = false;
+                    GameObject mainCamera = GameObject.Find("MainCamera");
+                    playarea playArea = mainCamera.GetComponent<playarea>();
+                    playArea.StopCoroutine("GoTimer");
+                    GameOver gameOver = mainCamera.GetComponent<GameOver>();
+                    gameOver.gameover();hited = false;
                 }
             }
         }
@@ -244,11 +244,11 @@ public class CarDriver : MonoBehaviour {
         {//Collide
             if (PlayerPrefs.GetInt("ParkingPlace") < 21)
             {
-                GameObject mm = GameObject.Find("MainCamera");
-                playarea pp = mm.GetComponent<playarea>();
-                if (pp.LifeTruck.fillAmount > 0.5f)
+                GameObject mainCamera = GameObject.Find("MainCamera");
+                playarea playArea = mainCamera.GetComponent<playarea>();
+                if (playArea.LifeTruck.fillAmount > 0.5f)
                 {
-                    pp.LifeTruck.fillAmount -= 0.5f;
+                    playArea.LifeTruck.fillAmount -= 0.5f;
                     ContactPoint contact = other.contacts[0];
                     Vector3 pos = contact.point;
                     Instantiate(Resources.Load("Collide"), pos, Quaternion.identity);
@@ -258,14 +258,12 @@ public class CarDriver : MonoBehaviour {
                 {
                     if (Crash && PlayerPrefs.GetInt("LevelFailed") == 1)
                     {
-                        pp.LifeTruck.fillAmount = 0;
+                        playArea.LifeTruck.fillAmount = 0;
                         GetComponent<Rigidbody>().velocity = Vector3.zero;
                         ContactPoint contact = other.contacts[0];
                         Vector3 pos = contact.point;
                         Instantiate(Resources.Load("Collide"), pos, Quaternion.identity);
-                        GameObject m = GameObject.Find("MainCamera");
-                        playarea p = m.GetComponent<playarea>();
-                        p.GameOver();
+                        playArea.GameOver();
                         PlayerPrefs.SetInt("LevelFailed", 0);
                     }
                 }
@@ -278,9 +276,9 @@ public class CarDriver : MonoBehaviour {
                     ContactPoint contact = other.contacts[0];
                     Vector3 pos = contact.point;
                     Instantiate(Resources.Load("Collide"), pos, Quaternion.identity);
-                    GameObject m = GameObject.Find("MainCamera");
-                    playarea p = m.GetComponent<playarea>();
-                    p.GameOver();
+                    GameObject mainCamera = GameObject.Find("MainCamera");
+                    playarea playArea = mainCamera.GetComponent<playarea>();
+                    playArea.GameOver();
                     PlayerPrefs.SetInt("LevelFailed", 0);
                 }
             }
@@ -295,49 +293,49 @@ public class CarDriver : MonoBehaviour {
 		if(other.gameObject.tag == "CheckP"){
             int i = PlayerPrefs.GetInt("sound2");
             if (i!=1) {
-                GameObject g = GameObject.Find("forSound");
-                BGSound bgs = g.GetComponent<BGSound>();
-                bgs.CPPlay();
+                GameObject forSound = GameObject.Find("forSound");
+                BGSound BgSound = forSound.GetComponent<BGSound>();
+                BgSound.CPPlay();
             }
-			GameObject mm = GameObject.Find ("MainCamera");
-			playarea pp = mm.GetComponent<playarea> ();
-			pp.LevelPoints[pp.IndexOfCheckPoints].gameObject.SetActive(false);
-			pp.IndexOfCheckPoints++;
+			GameObject mainCamera = GameObject.Find ("MainCamera");
+			playarea playArea = mainCamera.GetComponent<playarea> ();
+			playArea.LevelPoints[playArea.IndexOfCheckPoints].gameObject.SetActive(false);
+			playArea.IndexOfCheckPoints++;
             if (PlayerPrefs.GetInt("ParkingPlace") == 1 || PlayerPrefs.GetInt("ParkingPlace") == 16 || PlayerPrefs.GetInt("ParkingPlace") == 21 || PlayerPrefs.GetInt("ParkingPlace") == 36)
             {
-                if (pp.IndexOfCheckPoints == 8)
+                if (playArea.IndexOfCheckPoints == 8)
                     return;
-                if (pp.IndexOfCheckPoints < pp.LevelPoints.Count)
-                    pp.LevelPoints[pp.IndexOfCheckPoints].gameObject.SetActive(true);
+                if (playArea.IndexOfCheckPoints < playArea.LevelPoints.Count)
+                    playArea.LevelPoints[playArea.IndexOfCheckPoints].gameObject.SetActive(true);
             }else if (PlayerPrefs.GetInt("ParkingPlace") == 4 || PlayerPrefs.GetInt("ParkingPlace") == 17 || PlayerPrefs.GetInt("ParkingPlace") == 24 || PlayerPrefs.GetInt("ParkingPlace") == 37){
-                if (pp.IndexOfCheckPoints == 10)
+                if (playArea.IndexOfCheckPoints == 10)
                     return;
-                if (pp.IndexOfCheckPoints < pp.LevelPoints.Count)
-                    pp.LevelPoints[pp.IndexOfCheckPoints].gameObject.SetActive(true);
+                if (playArea.IndexOfCheckPoints < playArea.LevelPoints.Count)
+                    playArea.LevelPoints[playArea.IndexOfCheckPoints].gameObject.SetActive(true);
             }else if (PlayerPrefs.GetInt("ParkingPlace") == 7 || PlayerPrefs.GetInt("ParkingPlace") == 27){
-                if (pp.IndexOfCheckPoints == 17)
+                if (playArea.IndexOfCheckPoints == 17)
                     return;
-                if (pp.IndexOfCheckPoints < pp.LevelPoints.Count)
-                    pp.LevelPoints[pp.IndexOfCheckPoints].gameObject.SetActive(true);
+                if (playArea.IndexOfCheckPoints < playArea.LevelPoints.Count)
+                    playArea.LevelPoints[playArea.IndexOfCheckPoints].gameObject.SetActive(true);
             }else if (PlayerPrefs.GetInt("ParkingPlace") == 10 || PlayerPrefs.GetInt("ParkingPlace") == 30){
-                if (pp.IndexOfCheckPoints == 24)
+                if (playArea.IndexOfCheckPoints == 24)
                     return;
-                if (pp.IndexOfCheckPoints < pp.LevelPoints.Count)
-                    pp.LevelPoints[pp.IndexOfCheckPoints].gameObject.SetActive(true);
+                if (playArea.IndexOfCheckPoints < playArea.LevelPoints.Count)
+                    playArea.LevelPoints[playArea.IndexOfCheckPoints].gameObject.SetActive(true);
             }else if (PlayerPrefs.GetInt("ParkingPlace") == 12 || PlayerPrefs.GetInt("ParkingPlace") == 20 || PlayerPrefs.GetInt("ParkingPlace") == 32 || PlayerPrefs.GetInt("ParkingPlace") == 40){
-                if (pp.IndexOfCheckPoints == 22)
+                if (playArea.IndexOfCheckPoints == 22)
                     return;
-                if (pp.IndexOfCheckPoints < pp.LevelPoints.Count)
-                    pp.LevelPoints[pp.IndexOfCheckPoints].gameObject.SetActive(true);
+                if (playArea.IndexOfCheckPoints < playArea.LevelPoints.Count)
+                    playArea.LevelPoints[playArea.IndexOfCheckPoints].gameObject.SetActive(true);
             }else if (PlayerPrefs.GetInt("ParkingPlace") == 14 || PlayerPrefs.GetInt("ParkingPlace") == 34){
-                if (pp.IndexOfCheckPoints == 20)
+                if (playArea.IndexOfCheckPoints == 20)
                     return;
-                if (pp.IndexOfCheckPoints < pp.LevelPoints.Count)
-                    pp.LevelPoints[pp.IndexOfCheckPoints].gameObject.SetActive(true);
+                if (playArea.IndexOfCheckPoints < playArea.LevelPoints.Count)
+                    playArea.LevelPoints[playArea.IndexOfCheckPoints].gameObject.SetActive(true);
             }
 			else{
-				if (pp.IndexOfCheckPoints < pp.LevelPoints.Count)
-					pp.LevelPoints[pp.IndexOfCheckPoints].gameObject.SetActive(true);
+				if (playArea.IndexOfCheckPoints < playArea.LevelPoints.Count)
+					playArea.LevelPoints[playArea.IndexOfCheckPoints].gameObject.SetActive(true);
 				}
 			}
 		}
