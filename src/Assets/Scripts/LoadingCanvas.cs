@@ -5,26 +5,26 @@ using UnityEngine.UI;
 public class LoadingCanvas: MonoBehaviour {
 
 	public Image LevelSCR;
-	private AsyncOperation ASY;
-	private float COUNTER;
+	private AsyncOperation asyncLoad;
+	private float counter;
 	public Text countertxt;
 
 	// Use this for initialization
 	void Start(){
-		ASY = Application.LoadLevelAsync("PlayArea");
-		ASY.allowSceneActivation = false;
+		asyncLoad = Application.LoadLevelAsync("PlayArea");
+		asyncLoad.allowSceneActivation = false;
 		StartCoroutine("StartCounter");
 	}
 
 	IEnumerator StartCounter(){
 		while(true){
 			yield return new WaitForSeconds(0.1f);
-			COUNTER++;
-			LevelSCR.fillAmount = COUNTER / 100;
-			countertxt.text = "" + COUNTER + "%";
-			if(COUNTER >= 100){
+			counter++;
+			LevelSCR.fillAmount = counter / 100;
+			countertxt.text = "" + counter + "%";
+			if(counter >= 100){
 				StopCoroutine("StartCounter");
-				ASY.allowSceneActivation = true;
+				asyncLoad.allowSceneActivation = true;
 			}
 		}
 	}

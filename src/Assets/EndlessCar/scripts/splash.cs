@@ -95,10 +95,10 @@ public void musicOnOff()
 		}
 		else 
 		{
-			GameObject Sound1 = GameObject.Find("forSound");
-			BGSound sound1 = Sound1.GetComponent<BGSound>();
-			sound1.bgPlay();
-			sound1.playAreaStop();
+			GameObject Sound = GameObject.Find("forSound");
+			BGSound sound = Sound.GetComponent<BGSound>();
+			sound.bgPlay();
+			sound.playAreaStop();
 			music_on.enabled = true;
 			music_off.enabled = false;
 			music_mid.enabled = true;
@@ -118,21 +118,21 @@ public void musicOnOff()
 			music_off.enabled = true;
 			music_mid.enabled = false;
 			GameObject Sound = GameObject.Find("forSound");
-			BGSound soundd = Sound.GetComponent<BGSound>();
-			soundd.bgStop();
-			soundd.playAreaStop();
-			soundd.CarEngineStop();
+			BGSound sound = Sound.GetComponent<BGSound>();
+			sound.bgStop();
+			sound.playAreaStop();
+			sound.CarEngineStop();
 			}
 			else 
 			{
 			music_on.enabled = true;
 			music_off.enabled = false;
 			music_mid.enabled = true;
-			GameObject Sound1 = GameObject.Find("forSound");
-			BGSound sound1 = Sound1.GetComponent<BGSound>();
-			sound1.bgPlay();
-			sound1.playAreaStop();
-			sound1.CarEngineStop();
+			GameObject Sound = GameObject.Find("forSound");
+			BGSound sound = Sound.GetComponent<BGSound>();
+			sound.bgPlay();
+			sound.playAreaStop();
+			sound.CarEngineStop();
 
 			}
 
@@ -160,9 +160,9 @@ public void musicOnOff()
 		}
 		else 
 		{
-			GameObject Sound1 = GameObject.Find("forSound");
-			BGSound sound1 = Sound1.GetComponent<BGSound>();
-			sound1.CarEngineStop();
+			GameObject Sound = GameObject.Find("forSound");
+			BGSound sound = Sound.GetComponent<BGSound>();
+			sound.CarEngineStop();
 			sound_on.enabled = true;
 			sound_off.enabled = false;
 			sound_mid.enabled = true;
@@ -182,17 +182,17 @@ public void musicOnOff()
 			sound_off.enabled = false;
 			sound_mid.enabled = true;
 			GameObject Sound = GameObject.Find("forSound");
-			BGSound soundd = Sound.GetComponent<BGSound>();
-			soundd.CarEngineStop();
+			BGSound sound = Sound.GetComponent<BGSound>();
+			sound.CarEngineStop();
 		}
 		else 
 		{
 			sound_on.enabled = false;
 			sound_off.enabled = true;
 			sound_mid.enabled = false;
-			GameObject Sound1 = GameObject.Find("forSound");
-			BGSound sound1 = Sound1.GetComponent<BGSound>();
-			sound1.CarEngineStop();
+			GameObject Sound = GameObject.Find("forSound");
+			BGSound sound = Sound.GetComponent<BGSound>();
+			sound.CarEngineStop();
 			
 		}
 		

@@ -65,7 +65,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 		ShowInterstitialVideo ();
 	}
 
-	IEnumerator DisplatIntersial()
+	IEnumerator DisplayInterstitial()
 	{
 		
 		yield return new WaitForSeconds (2.0f);
@@ -73,7 +73,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 
 
 	}
-	IEnumerator DisplatIntersialVideo()
+	IEnumerator DisplayInterstitialVideo()
 	{
 
 		yield return new WaitForSeconds (2.0f);

@@ -804,10 +804,10 @@ public class playarea : MonoBehaviour {
         ads.showIV();
         ads.showB();
         Application.LoadLevel("splash");
-		GameObject son = GameObject.Find ("forSound");
-		if (son) {
+		GameObject forSound = GameObject.Find ("forSound");
+		if (forSound) {
 			Destroy(gameObject.GetComponent<AudioListener>());
-			son.AddComponent<AudioListener>();
+			forSound.AddComponent<AudioListener>();
 		}
 
     }
@@ -1322,10 +1322,10 @@ public class playarea : MonoBehaviour {
     {
         ClickSound();
         Application.LoadLevel("Splash");
-		GameObject son = GameObject.Find ("forSound");
-		if (son) {
+		GameObject forSound = GameObject.Find ("forSound");
+		if (forSound) {
 			Destroy(gameObject.GetComponent<AudioListener>());
-			son.AddComponent<AudioListener>();
+			forSound.AddComponent<AudioListener>();
 		}
     }
 }

@@ -18,7 +18,7 @@ public class GameOver : MonoBehaviour {
 	private int tTime;
 	private int scoreH;
 	public int pp;
-	private bool[] gb = new bool[5];
+	private bool[] finished = new bool[5];
 
 
 	public void StartMethod(){
@@ -28,14 +28,14 @@ public class GameOver : MonoBehaviour {
 		tTime = pArea.targetTime;
 		starscore = pArea.targetTime + 50;
 		levelcompleted.enabled = false;
-		gb [0] = false;
-		gb [1] = false;
-		gb [2] = false;
-		gb [3] = false;
-		gb [4] = false;
+		finished [0] = false;
+		finished [1] = false;
+		finished [2] = false;
+		finished [3] = false;
+		finished [4] = false;
 	}
 	void Update(){
-		if (gb [0] == true && gb [1] == true && gb [2] == true && gb [3] == true && gb [4] == true) {
+		if (finished [0] == true && finished [1] == true && finished [2] == true && finished [3] == true && finished [4] == true) {
 			GetComponent <CarCamera> ().enabled = false;
 			Time.timeScale = 0;
 		}
@@ -133,8 +133,8 @@ public class GameOver : MonoBehaviour {
 		StopCoroutine("LevelComplete");
 	}
 	IEnumerator StarImages(){
-		int sss = PlayerPrefs.GetInt ("Stars");
-		for (int i = 0; i < sss; i++) {
+		int starCount = PlayerPrefs.GetInt ("Stars");
+		for (int i = 0; i < starCount; i++) {
 			stars.texture = starsT [i];
 			int soundImageInt = PlayerPrefs.GetInt("soundImage1");
 			if (soundImageInt != 1) {
@@ -145,7 +145,7 @@ public class GameOver : MonoBehaviour {
 			yield return new WaitForSeconds(0.7f);
 		}
 		yield return new WaitForSeconds(2.0f);
-		gb [0] = true;
+		finished [0] = true;
 		StopCoroutine ("StarImages");
 	}
 	IEnumerator TargetTimer(){
@@ -159,7 +159,7 @@ public class GameOver : MonoBehaviour {
 			yield return new WaitForSeconds (.01f);
 			TargetTime.text = minutes.ToString ("00") + ":" + i.ToString ("00");
 		}
-		gb [1] = true;
+		finished [1] = true;
 		StopCoroutine ("TargetTimer");
 	}
 	IEnumerator YourTimer(){
@@ -173,7 +173,7 @@ public class GameOver : MonoBehaviour {
 			yield return new WaitForSeconds (.01f);
 			YourTime.text = minutes.ToString ("00") + ":" + i.ToString ("00");
 		}
-		gb [2] = true;
+		finished [2] = true;
 		StopCoroutine ("YourTimer");
 	}
 	IEnumerator BestTimer(){
@@ -189,7 +189,7 @@ public class GameOver : MonoBehaviour {
 			yield return new WaitForSeconds (.01f);
 			BestTime.text = minutes.ToString ("00") + ":" + i.ToString ("00");
 		}
-		gb [3] = true;
+		finished [3] = true;
 		StopCoroutine ("BestTimer");
 	}
 	IEnumerator ScoreTimer(){
@@ -198,7 +198,7 @@ public class GameOver : MonoBehaviour {
 			HighScore.text = i.ToString ();
 		}
 		HighScore.text = scoreH.ToString ();
-		gb [4] = true;
+		finished [4] = true;
 		StopCoroutine ("ScoreTimer");
 	}
 }
